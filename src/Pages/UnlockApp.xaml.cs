@@ -1,0 +1,25 @@
+using System.Resources;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Lock_It.ViewModels;
+
+namespace Lock_It.Pages {
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class UnlockApp : ContentPage {
+		/// <summary>
+		/// Sets BindingContext before InitializeComponent so the XAML bindings resolve against the
+		/// view model when built.
+		/// </summary>
+		public UnlockApp( INavigation nav ) {
+			BindingContext = new ViewModels.UnlockApp( nav );
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Returning false leaves the back press unhandled, so the platform default still runs.
+		/// </summary>
+		protected override bool OnBackButtonPressed() {
+			return false;
+		}
+	}
+}

@@ -1,14 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Lock_It.Models;
 using System.Threading;
-using Rg.Plugins.Popup.Extensions;
-using AppDomain.Models;
-using AppDomain.Utils;
-using AppDomain.ViewModels;
 using Lock_It.UIComponents;
-using Lock_It.Services;
-using Lock_It.Utils;
 
 namespace Lock_It.Pages
 {
@@ -16,7 +9,6 @@ namespace Lock_It.Pages
      * This is the main page of the application. It's responsible for showing/managing the list of apps.
      */
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Main : ContentPage
     {
         public Main()

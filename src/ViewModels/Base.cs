@@ -1,5 +1,7 @@
 using Xamarin.Forms;
 using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Lock_It.ViewModels
 {
@@ -15,7 +17,7 @@ namespace Lock_It.ViewModels
         /// <summary>
         /// Does nothing when no handler is attached.
         /// </summary>
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             if (this.PropertyChanged != null)
             {
@@ -121,6 +123,11 @@ namespace Lock_It.ViewModels
         }
         #endregion
         #region SVG
+        // The assembly that holds the SVG files as embedded resources.
+        public Assembly SVGAssembly
+        {
+            get { return typeof(Base).GetTypeInfo().Assembly; }
+        }
         // SVG friendly names
         public string SVG_Tick_EF9A33
         {

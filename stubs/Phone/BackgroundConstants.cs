@@ -32,7 +32,11 @@ namespace Phone
             return File.ReadAllLines(appsFile)
                 .Select(line => line.Trim())
                 .Where(line => line.Length > 0)
-                .Select(line => new AppData(line.Substring(0, line.LastIndexOf(' ')).Trim(), line.Substring(line.LastIndexOf(' ') + 1), null))
+                .Select(line =>
+                {
+                    var space = line.LastIndexOf(' ');
+                    return new AppData(line.Substring(0, space).Trim(), line.Substring(space + 1), null);
+                })
                 .ToList();
         }
     }

@@ -153,7 +153,7 @@ namespace Lock_It.Tests
             Assert.DoesNotContain(App.MainVM.AppDataList, a => a.IsSelected);
 
             Screen.TapLock(app, "Maps");
-            app = Phone.Host.Start(System.IO.Path.Combine(System.AppContext.BaseDirectory, "apps.txt"));
+            app = Phone.Host.Start(Screen.AppsFile);
             Assert.IsType<Pages.UnlockApp>(Screen.Modals(app).Single());
             Assert.Equal(new[] { "Chrome" }, App.MainVM.AppDataList.Where(a => a.Blacklist).Select(a => a.Name));
         }

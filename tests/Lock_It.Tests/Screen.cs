@@ -19,6 +19,7 @@ namespace Lock_It.Tests
     static class Screen
     {
         public static StringWriter Output;
+        public static readonly string AppsFile = Path.Combine(AppContext.BaseDirectory, "apps.txt");
 
         public static App Start(int[] pin = null)
         {
@@ -36,7 +37,7 @@ namespace Lock_It.Tests
             PopupNavigation.Instance.PopAllAsync(false);
             Output = new StringWriter();
             Console.SetOut(Output);
-            return Phone.Host.Start(Path.Combine(AppContext.BaseDirectory, "apps.txt"));
+            return Phone.Host.Start(AppsFile);
         }
 
         public static IReadOnlyList<Page> Modals(App app)

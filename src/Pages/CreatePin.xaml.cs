@@ -16,7 +16,7 @@ namespace Lock_It.Pages
 
         protected override bool OnBackButtonPressed()
         {
-            return false;
+            return true;
         }
     }
 }

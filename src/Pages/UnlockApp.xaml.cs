@@ -16,10 +16,10 @@ namespace Lock_It.Pages {
 		}
 
 		/// <summary>
-		/// Returning false leaves the back press unhandled, so the platform default still runs.
+		/// Returning true handles the back press, so the platform does not close the page.
 		/// </summary>
 		protected override bool OnBackButtonPressed() {
-			return false;
+			return true;
 		}
 	}
 }

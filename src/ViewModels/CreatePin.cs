@@ -71,12 +71,12 @@ namespace Lock_It.ViewModels
 
         async void _SetPin() 
         {
-            // Compares slot n with slot n+4. Two entries left fully empty would also pass, since
-            // every slot is -1.
+            // Compares slot n with slot n+4, and refuses entries with an empty (-1) slot.
             if (Pin[0] != Pin[4]
             || Pin[1] != Pin[5]
             || Pin[2] != Pin[6]
-            || Pin[3] != Pin[7]) //Should check if the pins are the same.
+            || Pin[3] != Pin[7] //Should check if the pins are the same.
+            || Array.IndexOf(Pin, -1) >= 0)
             {
                 await Application.Current.MainPage.DisplayAlert("Pins Do Not Match", "Make sure your pins match to continue.", "Ok");
                 return;

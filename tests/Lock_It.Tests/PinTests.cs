@@ -13,6 +13,17 @@ namespace Lock_It.Tests
             var page = (Pages.CreatePin)Screen.Modals(app).Single();
             var vm = (ViewModels.CreatePin)page.BindingContext;
 
+            // Back is handled by the page, so the platform does not close it; an unset or half-set pin is refused.
+            Assert.True(page.SendBackButtonPressed());
+            Screen.Tap(page, vm.SetPin);
+            Screen.TapPad(page, "123");
+            Screen.Tap(page, vm.PinLabelTap, "4");
+            Screen.TapPad(page, "123");
+            Screen.Tap(page, vm.SetPin);
+            Assert.Equal(new[] { -1, -1, -1, -1 }, App.Pin);
+            Assert.Same(page, Screen.Modals(app).Single());
+
+            Screen.Tap(page, vm.PinLabelTap, "0");
             Screen.TapPad(page, "12341234");
             Screen.Tap(page, vm.SetPin);
 
@@ -62,6 +73,7 @@ namespace Lock_It.Tests
             app.SendResume();
             var page = Assert.IsType<Pages.UnlockApp>(Screen.Modals(app).Single());
             var vm = (ViewModels.UnlockApp)page.BindingContext;
+            Assert.True(page.SendBackButtonPressed());
 
             Screen.TapPad(page, "1243");
             await Screen.Until(() => vm.Pin.All(d => d == -1));

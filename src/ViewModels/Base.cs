@@ -76,7 +76,6 @@ namespace Lock_It.ViewModels
         public Base()
         {
             double Height = App.DeviceScreenSize.Height();
-            double Width = App.DeviceScreenSize.Width();
 
             // For a height of 800, NumPadGL is 360. NumPadSize starts at 90 and drops to 81, which
             // gives a radius of 40.5, an icon of 27 and a NumSpaceGL of 8.1.

@@ -47,7 +47,6 @@ namespace Lock_It.ViewModels
         private INavigation PageNav;
         private bool delPressed;
         private bool block;
-        private int cc;
         public UnlockApp(INavigation nav)
         {
             PageNav = nav;
@@ -62,8 +61,8 @@ namespace Lock_It.ViewModels
 
         private void _PinLabelTap(string i)
         {
-            var a = Convert.ToInt32(i);
-            Count = a;
+            var index = Convert.ToInt32(i);
+            Count = index;
             delPressed = false;
         }
         /// <summary>
@@ -72,11 +71,11 @@ namespace Lock_It.ViewModels
         /// </summary>
         private async void _NumPadTap(string i)
         {
-            var a = Convert.ToInt32(i);
+            var digit = Convert.ToInt32(i);
             // Ignores input while a correct PIN is closing the page.
             if (block == true) { return; }
 
-            if (a == -1) //Del Pressed
+            if (digit == -1) //Del Pressed
             {
                 // Del clears the current slot, then steps back one slot unless already at slot 0.
                 if (Count - 1 < -1 || Count > 3) { return; }
@@ -94,7 +93,7 @@ namespace Lock_It.ViewModels
                 // After a delete, Count points at the slot just cleared behind the cursor; in
                 // slots 1 and 2 the next digit goes one slot further on.
                 Count = (delPressed == true && Count > 0 && Count < 3) ? Count + 1 : Count;
-                Pin[Count] = a;
+                Pin[Count] = digit;
                 Pin = Pin;
                 if (Count < 3 && Count >= 0) { Count++; }
                 delPressed = false;

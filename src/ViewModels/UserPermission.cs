@@ -57,10 +57,10 @@ namespace Lock_It.ViewModels
             GoToSettings = new Command(_GoToSettings);
             // Button height is 8% of the screen height, e.g. 800 gives 64, with a radius of 32 so
             // it is round.
-            var a = App.DeviceScreenSize.Height() * 0.08;
-            ButtonGL = new GridLength(a, GridUnitType.Absolute);
-            ButtonRad = a / 2;
-            ButtonIcon = a / 2;
+            var buttonSize = App.DeviceScreenSize.Height() * 0.08;
+            ButtonGL = new GridLength(buttonSize, GridUnitType.Absolute);
+            ButtonRad = buttonSize / 2;
+            ButtonIcon = buttonSize / 2;
         }
 
         private void _GoToSettings()
